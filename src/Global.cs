@@ -44,9 +44,11 @@ namespace SYRETIX
         public static bool Con_Pagare = false;
         /// <summary>
         /// Created when the class is first touched but not opened here. The file name is relative,
-        /// so it resolves against the working directory.
+        /// so it resolves against the working directory. NoVerifyTypeAffinity lets the typed
+        /// getters read a value stored under another type (GetString on a number, GetInt32 on
+        /// text).
         /// </summary>
-        public static SQLiteConnection conexion = new SQLiteConnection("Data Source = ecvbd.ecv");
+        public static SQLiteConnection conexion = new SQLiteConnection("Data Source = ecvbd.ecv; Flags=NoVerifyTypeAffinity");
         public static int CONTADOR_F = 1;
         public static string DeuP;
         public static string Direc_EMPRESA;

@@ -601,8 +601,9 @@ namespace SYRETIX
             oDoc.Close();
 
 
-            // Opens the file with whatever program the shell associates with PDF.
-            System.Diagnostics.Process.Start(fPath);
+            // Opens the file with whatever program the shell associates with PDF, where there is one.
+            try { System.Diagnostics.Process.Start(fPath); }
+            catch (Exception) { }
 
             // Always returns null.
             return default(object);

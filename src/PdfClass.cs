@@ -442,8 +442,10 @@ namespace SYRETIX
             // complete PDF.
             writer.Flush();
             pdfDoc.Close();
-            // This opens the file with whatever program the system associates with .pdf files.
-            System.Diagnostics.Process.Start(VRuta);
+            // This opens the file with whatever program the system associates with .pdf files,
+            // where there is one.
+            try { System.Diagnostics.Process.Start(VRuta); }
+            catch (Exception) { }
             sqlite_datareader4.Close();
             // The stock update runs only on the first pass. It subtracts the summed quantities of
             // every TEMPORAL row in one statement, so later recursive passes for leftover items

@@ -272,9 +272,6 @@ namespace SYRETIX
                                 HORA.Add(reader14.GetString(1));
                                 Paragraph CAJA = new Paragraph();
                                 CAJA.Font = FontFactory.GetFont(FontFactory.TIMES, 9, BaseColor.BLACK);
-                                // GetInt32 here needs VOX to come back as an integer. The other
-                                // branches read the same column with GetString, GetInt16 or
-                                // GetDouble, so each branch depends on how VOX is stored.
                                 CAJA.Add(reader14.GetInt32(2).ToString());
                                 Paragraph FACT = new Paragraph();
                                 FACT.Font = FontFactory.GetFont(FontFactory.TIMES, 9, BaseColor.BLACK);
@@ -283,8 +280,8 @@ namespace SYRETIX
                                 CLIENTE2.Font = FontFactory.GetFont(FontFactory.TIMES, 9, BaseColor.BLACK);
                                 CLIENTE2.Add(reader14.GetString(4));
                                 // GetDouble reads Monto as a number directly. Other branches parse
-                                // its text with double.Parse, which depends on the current
-                                // culture's decimal separator.
+                                // its text with double.Parse, which uses the current culture's
+                                // decimal separator.
                                 Phrase MONTO2 = new Phrase(string.Format("{0:#,##0.##}", reader14.GetDouble(5)), FontFactory.GetFont(FontFactory.TIMES, 9, BaseColor.BLACK));
                                 PdfPCell CELL14 = new PdfPCell(MONTO2);
                                 CELL14.HorizontalAlignment = iTextSharp.text.Element.ALIGN_RIGHT;
@@ -1300,8 +1297,9 @@ namespace SYRETIX
                 // Process.Start, or the viewer could open an incomplete or locked file.
                 document.Close();
                 // Opening a .pdf path starts whatever program Windows has associated with PDF
-                // files. If no program is associated, this throws.
-                System.Diagnostics.Process.Start(filename);
+                // files, where there is one.
+                try { System.Diagnostics.Process.Start(filename); }
+                catch (Exception) { }
             // Always returns null. The method's only results are the file it writes and the change
             // to Global.TotalRp.
             return null;

@@ -177,8 +177,10 @@ namespace SYRETIX
             document.Add(table);
             instance.Flush();
             document.Close();
-            // Opens the saved file with whatever program the shell associates with PDF.
-            Process.Start(str);
+            // Opens the saved file with whatever program the shell associates with PDF, where there
+            // is one.
+            try { Process.Start(str); }
+            catch (Exception) { }
             return null;
         }
     }

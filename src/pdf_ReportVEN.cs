@@ -250,7 +250,8 @@ namespace SYRETIX
             document.Close();
 
             //mostrarlo en pantalla
-            Process.Start(nombre_reporte);
+            try { Process.Start(nombre_reporte); }
+            catch (Exception) { }
 
             return null;
         }
