@@ -33,6 +33,8 @@ namespace iTextSharp.text.pdf
 
         public static PdfWriter GetInstance(Document document, Stream os)
         {
+            // iTextSharp 5 closes the stream with the document; iTextSharp.LGPLv2.Core leaves it open.
+            document.Output = os;
             return new PdfWriter(L.PdfWriter.GetInstance(document.Inner, os));
         }
 

@@ -79,7 +79,13 @@ namespace iTextSharp.text
         public bool Add(Phrase element) { return Inner.Add(element.Inner); }
         public bool Add(Image element) { return Inner.Add(element.Inner); }
         public bool Add(pdf.PdfPTable element) { return Inner.Add(element.Inner); }
-        public void Close() { Inner.Close(); }
+        internal System.IO.Stream Output;
+
+        public void Close()
+        {
+            Inner.Close();
+            if (Output != null) Output.Close();
+        }
     }
 
     public class Phrase
