@@ -2,6 +2,7 @@ using System;
 using System.Collections.Specialized;
 using System.Configuration;
 using System.Data.SQLite;
+using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
 using Microsoft.VisualBasic;
@@ -74,6 +75,9 @@ namespace SYRETIX
             Global.imp_2veces = int.Parse(config["imp_2veces"]);
             Global.no_imp_ticket = int.Parse(config["no_imp_ticket"]);
             Global.mJE_ = config["mJE_"];
+            // Las pantallas pintan con este color su fondo y sus botones, de letra blanca; es el
+            // azul de esos botones en el diseño.
+            Global.ColorSistema = Color.FromArgb(43, 146, 230);
         }
 
         //***************** CLAVE DE ACCESO *****************

@@ -24,7 +24,9 @@ namespace SYRETIX
         internal System.Windows.Forms.TextBox Ruc_box;
         internal System.Windows.Forms.Label Label5;
         internal System.Windows.Forms.TextBox Direccion_box;
+        internal System.Windows.Forms.Label Label7;
         internal System.Windows.Forms.ComboBox Condicion_box;
+        internal System.Windows.Forms.Label Label8;
         internal System.Windows.Forms.ComboBox Vendedor_box;
         internal System.Windows.Forms.Label Label6;
         internal System.Windows.Forms.TextBox Entrega_box;
@@ -52,7 +54,9 @@ namespace SYRETIX
             this.Ruc_box = new System.Windows.Forms.TextBox();
             this.Label5 = new System.Windows.Forms.Label();
             this.Direccion_box = new System.Windows.Forms.TextBox();
+            this.Label7 = new System.Windows.Forms.Label();
             this.Condicion_box = new System.Windows.Forms.ComboBox();
+            this.Label8 = new System.Windows.Forms.Label();
             this.Vendedor_box = new System.Windows.Forms.ComboBox();
             this.Label6 = new System.Windows.Forms.Label();
             this.Entrega_box = new System.Windows.Forms.TextBox();
@@ -161,6 +165,13 @@ namespace SYRETIX
             this.Direccion_box.Size = new System.Drawing.Size(478, 26);
             this.Direccion_box.TabIndex = 6;
             // 
+            // Label7
+            // 
+            this.Label7.AutoSize = true;
+            this.Label7.Location = new System.Drawing.Point(500, 370);
+            this.Label7.Name = "Label7";
+            this.Label7.Text = "Condición";
+            // 
             // Condicion_box
             // 
             this.Condicion_box.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
@@ -169,6 +180,13 @@ namespace SYRETIX
             this.Condicion_box.Name = "Condicion_box";
             this.Condicion_box.Size = new System.Drawing.Size(172, 26);
             this.Condicion_box.TabIndex = 7;
+            // 
+            // Label8
+            // 
+            this.Label8.AutoSize = true;
+            this.Label8.Location = new System.Drawing.Point(500, 424);
+            this.Label8.Name = "Label8";
+            this.Label8.Text = "Vendedor";
             // 
             // Vendedor_box
             // 
@@ -230,7 +248,9 @@ namespace SYRETIX
             this.Controls.Add(this.Ruc_box);
             this.Controls.Add(this.Label5);
             this.Controls.Add(this.Direccion_box);
+            this.Controls.Add(this.Label7);
             this.Controls.Add(this.Condicion_box);
+            this.Controls.Add(this.Label8);
             this.Controls.Add(this.Vendedor_box);
             this.Controls.Add(this.Label6);
             this.Controls.Add(this.Entrega_box);
