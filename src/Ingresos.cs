@@ -2,6 +2,7 @@ using System;
 using System.Windows.Forms;
 using System.Data.SQLite;
 using System.Drawing;
+using System.Globalization;
 
 
 namespace SYRETIX
@@ -276,6 +277,7 @@ namespace SYRETIX
                     Nombre_box.Items.Add(reader2.GetString(0));
                 }
             }
+            reader2.Close();
 
 
 
@@ -303,6 +305,7 @@ namespace SYRETIX
 
             Left = fform.Width / 2 - Width / 2 + fform.Boton1.Width / 3;
             Top = fform.Height / 2 - Height / 2;
+            fform.Dispose();
 
             FormBorderStyle = FormBorderStyle.FixedToolWindow;
 
@@ -322,7 +325,9 @@ namespace SYRETIX
         //***************** BOTON REGISTRAR ***************
         private void Button1_Click(System.Object sender, System.EventArgs e)
         {
-            if (Monto_box.Text == "")
+            // The amount is digits with '.' as its decimal point, whatever the culture; a lone '.'
+            // is no amount.
+            if (!double.TryParse(Monto_box.Text, NumberStyles.AllowDecimalPoint, CultureInfo.InvariantCulture, out _))
             {
                 Monto_box.Select();
                 return;
@@ -463,6 +468,7 @@ namespace SYRETIX
                 sqlCmd.ExecuteNonQuery();
 
             }
+            reader2.Close();
         }
 
         //****************************************************************
@@ -577,7 +583,8 @@ namespace SYRETIX
             oDC.SetFontAndSize(iTextSharp.text.pdf.BaseFont.CreateFont("arial.ttf", iTextSharp.text.pdf.BaseFont.IDENTITY_H, true), 12);
 
             NumLet fform = new NumLet();
-            string Letras = fform.enletras(Global.monto);
+            // Global.monto has '.' as its decimal point; enletras reads the current culture's.
+            string Letras = fform.enletras(double.Parse(Global.monto, CultureInfo.InvariantCulture).ToString());
 
             iTextSharp.text.pdf.PdfPTable myTable = new iTextSharp.text.pdf.PdfPTable(1);
             myTable.WidthPercentage = 100;
@@ -586,7 +593,7 @@ namespace SYRETIX
             myTable.AddCell("Fecha " + System.DateTime.Now.ToString());
             // "#,##0.##" groups thousands and drops trailing zero decimals, e.g. 1234.5 gives
             // "1,234.5" with en-US separators.
-            myTable.AddCell("Son " + Global.SIMB_ + " " + string.Format("{0:#,##0.##}", double.Parse(Global.monto)) + ".--------------------");
+            myTable.AddCell("Son " + Global.SIMB_ + " " + string.Format("{0:#,##0.##}", double.Parse(Global.monto, CultureInfo.InvariantCulture)) + ".--------------------");
             myTable.AddCell("Recibí de " + Global.nombre.ToUpper());
             myTable.AddCell("La cantidad de Guaraníes " + Letras + ".--------------------");
             myTable.AddCell("En concepto de " + Global.concepto.ToUpper() + ".");

@@ -67,6 +67,7 @@ namespace SYRETIX
             float pageHeight1 = pdfDoc.PageSize.Top;
             /// FECHA DE EMISION
             cb1 = writer.DirectContent;
+            cb1.BeginText();
             cb1.SetColorFill(BaseColor.BLACK);
             cb1.SetFontAndSize(BaseFont.CreateFont("arial.ttf", BaseFont.IDENTITY_H, BaseFont.EMBEDDED), 8);
             cb1.ShowTextAligned((int)0,
@@ -128,6 +129,7 @@ namespace SYRETIX
                                 (float)75,
                                 pageHeight1 - 602,
                                 (float)0);
+            cb1.EndText();
 
             /// CREAR RECUADRO PRINCIPAL
             Rectangle document2 = new Rectangle(pdfDoc.PageSize.Width - 20, 712f, 60, 478.256F)
@@ -448,12 +450,13 @@ namespace SYRETIX
             catch (Exception) { }
             sqlite_datareader4.Close();
             // The stock update runs only on the first pass. It subtracts the summed quantities of
-            // every TEMPORAL row in one statement, so later recursive passes for leftover items
-            // must not repeat it.
+            // every TEMPORAL row of this user in one statement, so later recursive passes for
+            // leftover items must not repeat it.
             if (Global.CONTADOR_F == 1)
             {
-                string UPDATE_STATUS = "UPDATE PRODUCTOS SET STOCK=STOCK - (SELECT SUM(CANT) FROM TEMPORAL WHERE PRODUCTOS.CODIGO = TEMPORAL.CODIGO) WHERE CODIGO IN (SELECT CODIGO FROM TEMPORAL);";
+                string UPDATE_STATUS = "UPDATE PRODUCTOS SET STOCK=STOCK - (SELECT SUM(CANT) FROM TEMPORAL WHERE PRODUCTOS.CODIGO = TEMPORAL.CODIGO AND TEMPORAL.USUARIO=@usuario) WHERE CODIGO IN (SELECT CODIGO FROM TEMPORAL WHERE USUARIO=@usuario);";
                 SQLiteCommand sqlite_cmd = new SQLiteCommand(UPDATE_STATUS, Global.conexion);
+                sqlite_cmd.Parameters.AddWithValue("@usuario", Global.USUARIO_SIST);
                 sqlite_cmd.ExecuteNonQuery();
             }
             // The counter is advanced once per printed PDF. Each recursive pass for leftover items
@@ -495,6 +498,7 @@ namespace SYRETIX
             {
                 Global.CONTADOR_F = 1;
             }
+            sqlite_datareader42.Close();
 
             return null;
         }

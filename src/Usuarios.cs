@@ -93,6 +93,7 @@ namespace SYRETIX
 			Principal frmmenu = new Principal();
 			Left = frmmenu.Width / 2 - (Width / 2) + frmmenu.Boton1.Width / 3;
 			Top = (frmmenu.Height / 2) - this.Height / 2;
+			frmmenu.Dispose();
 			FormBorderStyle = FormBorderStyle.FixedToolWindow;
 			Label6.Top = 9;
 			Label6.Left = 9;
@@ -133,6 +134,7 @@ namespace SYRETIX
 			ComboBox1.Items.Clear();
 			ComboBox1.Items.Add("Administrador");
 			ComboBox1.Items.Add("Operador");
+			ID_LABEL.Text = "";
 			No_Buscar.Checked = false;
 			CheckBox1.Checked = false;
 			CheckBox2.Checked = false;
@@ -180,6 +182,7 @@ namespace SYRETIX
 						DataG1.Rows.Clear();
 						DataG1.Visible = true;
 						while (valor.Read()) DataG1.Rows.Add(valor["ID"], valor["NOMBRE"]);
+						valor.Close();
 					}
 					if (TextBox1.Text == "")
 					{
@@ -265,7 +268,7 @@ namespace SYRETIX
 						leer = cmd.ExecuteReader();
 						if ((leer.HasRows))
 						{
-							while ((leer.Read())) MessageBox.Show("Esta clave de acceso ya está en uso y pertenece a " + leer["NOMBRE"]);
+							MessageBox.Show("Esta clave de acceso ya está en uso. Escriba otra.");
 							TextBox5.Text = "";
 							TextBox5.Select();
 							leer.Close();
@@ -342,6 +345,7 @@ namespace SYRETIX
 					}
 				}
 			}
+			valor.Close();
 			DataG1.Visible = false;
 			No_Buscar.Checked = true;
 			TextBox1.Select();
@@ -351,6 +355,11 @@ namespace SYRETIX
 			if (Global.USUARIO_SIST.Trim() == TextBox1.Text.Trim())
 			{
 				MessageBox.Show("No es posible eliminarse a sí mismo este Usuario.", "¡ATENCIÓN!", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+			}
+			else if (ID_LABEL.Text == "")
+			{
+				MessageBox.Show("Elija el usuario de la lista.", "¡ATENCIÓN!", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+				TextBox1.Select();
 			}
 			else
 			{
@@ -383,6 +392,11 @@ namespace SYRETIX
 			if (Global.USUARIO_SIST.Trim() == TextBox1.Text.Trim())
 			{
 				MessageBox.Show("No es posible modificarse a sí mismo este Usuario.", "¡ATENCIÓN!", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+			}
+			else if (ID_LABEL.Text == "")
+			{
+				MessageBox.Show("Elija el usuario de la lista.", "¡ATENCIÓN!", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+				TextBox1.Select();
 			}
 			else
 			{

@@ -219,7 +219,7 @@ namespace SYRETIX
                                 // The format #,##0.## groups thousands and shows at most two
                                 // decimals, using the current culture's separators. For example,
                                 // 1234.5 shows as 1,234.5 and 11500 shows as 11,500.
-                                Phrase MONTO2 = new Phrase(string.Format("{0:#,##0.##}", double.Parse(reader13.GetString(5))), FontFactory.GetFont(FontFactory.TIMES, 9, BaseColor.BLACK));
+                                Phrase MONTO2 = new Phrase(string.Format("{0:#,##0.##}", reader13.GetDouble(5)), FontFactory.GetFont(FontFactory.TIMES, 9, BaseColor.BLACK));
                                 PdfPCell CELL14 = new PdfPCell(MONTO2);
                                 CELL14.HorizontalAlignment = iTextSharp.text.Element.ALIGN_RIGHT;
                                 CELL14.BackgroundColor = new iTextSharp.text.BaseColor(255, 255, 255);
@@ -242,7 +242,7 @@ namespace SYRETIX
                                 table.AddCell(CELL16);
                                 // TotalRp is only added to here, never reset. Its starting value
                                 // has to be set before this method is called.
-                                Global.TotalRp += double.Parse(reader13.GetString(5));
+                                Global.TotalRp += reader13.GetDouble(5);
                             }
                             reader13.Close();
                         }
@@ -279,9 +279,8 @@ namespace SYRETIX
                                 Paragraph CLIENTE2 = new Paragraph();
                                 CLIENTE2.Font = FontFactory.GetFont(FontFactory.TIMES, 9, BaseColor.BLACK);
                                 CLIENTE2.Add(reader14.GetString(4));
-                                // GetDouble reads Monto as a number directly. Other branches parse
-                                // its text with double.Parse, which uses the current culture's
-                                // decimal separator.
+                                // GetDouble reads Monto as a number directly, whatever the current
+                                // culture's decimal separator.
                                 Phrase MONTO2 = new Phrase(string.Format("{0:#,##0.##}", reader14.GetDouble(5)), FontFactory.GetFont(FontFactory.TIMES, 9, BaseColor.BLACK));
                                 PdfPCell CELL14 = new PdfPCell(MONTO2);
                                 CELL14.HorizontalAlignment = iTextSharp.text.Element.ALIGN_RIGHT;
@@ -342,7 +341,7 @@ namespace SYRETIX
                                 Paragraph CLIENTE2 = new Paragraph();
                                 CLIENTE2.Font = FontFactory.GetFont(FontFactory.TIMES, 9, BaseColor.BLACK);
                                 CLIENTE2.Add(reader11.GetString(4));
-                                Phrase MONTO2 = new Phrase(string.Format("{0:#,##0.##}", double.Parse(reader11.GetString(5))), FontFactory.GetFont(FontFactory.TIMES, 9, BaseColor.BLACK));
+                                Phrase MONTO2 = new Phrase(string.Format("{0:#,##0.##}", reader11.GetDouble(5)), FontFactory.GetFont(FontFactory.TIMES, 9, BaseColor.BLACK));
                                 PdfPCell CELL14 = new PdfPCell(MONTO2);
                                 CELL14.HorizontalAlignment = iTextSharp.text.Element.ALIGN_RIGHT;
                                 CELL14.BackgroundColor = new iTextSharp.text.BaseColor(255, 255, 255);
@@ -362,7 +361,7 @@ namespace SYRETIX
                                 table.AddCell(CLIENTE2);
                                 table.AddCell(CELL14);
                                 table.AddCell(CELL16);
-                                Global.TotalRp += double.Parse(reader11.GetString(5));
+                                Global.TotalRp += reader11.GetDouble(5);
                             }
                             reader11.Close();
                         }
@@ -398,7 +397,7 @@ namespace SYRETIX
                                 Paragraph CLIENTE2 = new Paragraph();
                                 CLIENTE2.Font = FontFactory.GetFont(FontFactory.TIMES, 9, BaseColor.BLACK);
                                 CLIENTE2.Add(reader12.GetString(4));
-                                Phrase MONTO2 = new Phrase(string.Format("{0:#,##0.##}", double.Parse(reader12.GetString(5))), FontFactory.GetFont(FontFactory.TIMES, 9, BaseColor.BLACK));
+                                Phrase MONTO2 = new Phrase(string.Format("{0:#,##0.##}", reader12.GetDouble(5)), FontFactory.GetFont(FontFactory.TIMES, 9, BaseColor.BLACK));
                                 PdfPCell CELL14 = new PdfPCell(MONTO2);
                                 CELL14.HorizontalAlignment = iTextSharp.text.Element.ALIGN_RIGHT;
                                 CELL14.BackgroundColor = new iTextSharp.text.BaseColor(255, 255, 255);
@@ -418,7 +417,7 @@ namespace SYRETIX
                                 table.AddCell(CLIENTE2);
                                 table.AddCell(CELL14);
                                 table.AddCell(CELL16);
-                                Global.TotalRp += double.Parse(reader12.GetString(5));
+                                Global.TotalRp += reader12.GetDouble(5);
                             }
                             reader12.Close();
                         }
@@ -427,8 +426,9 @@ namespace SYRETIX
                 }
                 // This runs only when Global.Egresos is set, and inside the Op_Ambos block. Its
                 // rows are appended after the rows above and also count toward the total. It
-                // selects rows with ing_egr=0.
-                if (Global.Egresos)
+                // selects rows with ing_egr=0, which the queries above already list when
+                // Ch_Incluir_IN_EG is set.
+                if (Global.Egresos && !Global.Ch_Incluir_IN_EG)
                 {
                     if (Global.operadorRp != "")
                     {
@@ -462,7 +462,7 @@ namespace SYRETIX
                                 Paragraph CLIENTE8 = new Paragraph();
                                 CLIENTE8.Font = FontFactory.GetFont(FontFactory.TIMES, 9, BaseColor.BLACK);
                                 CLIENTE8.Add(reader15.GetString(4));
-                                Phrase MONTO8 = new Phrase(string.Format("{0:#,##0.##}", double.Parse(reader15.GetString(5))), FontFactory.GetFont(FontFactory.TIMES, 9, BaseColor.BLACK));
+                                Phrase MONTO8 = new Phrase(string.Format("{0:#,##0.##}", reader15.GetDouble(5)), FontFactory.GetFont(FontFactory.TIMES, 9, BaseColor.BLACK));
                                 PdfPCell CELL18 = new PdfPCell(MONTO8);
                                 CELL18.HorizontalAlignment = iTextSharp.text.Element.ALIGN_RIGHT;
                                 CELL18.BackgroundColor = new iTextSharp.text.BaseColor(255, 255, 255);
@@ -481,7 +481,7 @@ namespace SYRETIX
                                 table.AddCell(CLIENTE8);
                                 table.AddCell(CELL18);
                                 table.AddCell(CELL19);
-                                Global.TotalRp += double.Parse(reader15.GetString(5));
+                                Global.TotalRp += reader15.GetDouble(5);
                             }
                             reader15.Close();
                         }
@@ -517,7 +517,7 @@ namespace SYRETIX
                                 Paragraph CLIENTE8 = new Paragraph();
                                 CLIENTE8.Font = FontFactory.GetFont(FontFactory.TIMES, 9, BaseColor.BLACK);
                                 CLIENTE8.Add(reader16.GetString(4));
-                                Phrase MONTO8 = new Phrase(string.Format("{0:#,##0.##}", double.Parse(reader16.GetString(5))), FontFactory.GetFont(FontFactory.TIMES, 9, BaseColor.BLACK));
+                                Phrase MONTO8 = new Phrase(string.Format("{0:#,##0.##}", reader16.GetDouble(5)), FontFactory.GetFont(FontFactory.TIMES, 9, BaseColor.BLACK));
                                 PdfPCell CELL18 = new PdfPCell(MONTO8);
                                 CELL18.HorizontalAlignment = iTextSharp.text.Element.ALIGN_RIGHT;
                                 CELL18.BackgroundColor = new iTextSharp.text.BaseColor(255, 255, 255);
@@ -536,7 +536,7 @@ namespace SYRETIX
                                 table.AddCell(CLIENTE8);
                                 table.AddCell(CELL18);
                                 table.AddCell(CELL19);
-                                Global.TotalRp += double.Parse(reader16.GetString(5));
+                                Global.TotalRp += reader16.GetDouble(5);
                             }
                             reader16.Close();
                         }
@@ -586,7 +586,7 @@ namespace SYRETIX
                                 Paragraph CLIENTE20 = new Paragraph();
                                 CLIENTE20.Font = FontFactory.GetFont(FontFactory.TIMES, 9, BaseColor.BLACK);
                                 CLIENTE20.Add(reader17.GetString(4));
-                                Phrase MONTO20 = new Phrase(string.Format("{0:#,##0.##}", double.Parse(reader17.GetString(5))), FontFactory.GetFont(FontFactory.TIMES, 9, BaseColor.BLACK));
+                                Phrase MONTO20 = new Phrase(string.Format("{0:#,##0.##}", reader17.GetDouble(5)), FontFactory.GetFont(FontFactory.TIMES, 9, BaseColor.BLACK));
                                 PdfPCell CELL26 = new PdfPCell(MONTO20);
                                 CELL26.HorizontalAlignment = iTextSharp.text.Element.ALIGN_RIGHT;
                                 CELL26.BackgroundColor = new iTextSharp.text.BaseColor(255, 255, 255);
@@ -605,7 +605,7 @@ namespace SYRETIX
                                 table.AddCell(CLIENTE20);
                                 table.AddCell(CELL26);
                                 table.AddCell(CELL27);
-                                Global.TotalRp += double.Parse(reader17.GetString(5));
+                                Global.TotalRp += reader17.GetDouble(5);
                             }
                             reader17.Close();
                         }
@@ -844,7 +844,7 @@ namespace SYRETIX
                             table.AddCell(CLIENTE26);
                             table.AddCell(CELL28);
                             table.AddCell(CELL29);
-                            Global.TotalRp += double.Parse(reader21.GetString(5));
+                            Global.TotalRp += reader21.GetDouble(5);
                         }
                         reader21.Close();
                     }

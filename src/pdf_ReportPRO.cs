@@ -133,15 +133,15 @@ namespace SYRETIX
                     Paragraph paragraph10 = new Paragraph();
                     paragraph10.Font = FontFactory.GetFont("Times", 9f, BaseColor.BLACK);
                     paragraph10.Add(reader.GetString(3));
-                    // Parsed and formatted with the current culture's separators. For example,
-                    // 1234.5 shows as 1,234.5 when the separator is a comma, and ".##" drops
-                    // trailing zeros.
-                    Phrase phrase8 = new Phrase(string.Format("{0:#,##0.##}", double.Parse(reader.GetString(4))), FontFactory.GetFont("Times", 9f, BaseColor.BLACK));
+                    // Read as a number and formatted with the current culture's separators. For
+                    // example, 1234.5 shows as 1,234.5 when the separator is a comma, and ".##"
+                    // drops trailing zeros.
+                    Phrase phrase8 = new Phrase(string.Format("{0:#,##0.##}", reader.GetDouble(4)), FontFactory.GetFont("Times", 9f, BaseColor.BLACK));
                     PdfPCell cell3 = new PdfPCell(phrase8);
                     cell3.HorizontalAlignment = 2;
                     cell3.BackgroundColor = new BaseColor(0xff, 0xff, 0xff);
                     cell3.BorderColor = new BaseColor(0xd3, 0xd3, 0xd3);
-                    Phrase phrase9 = new Phrase(string.Format("{0:#,##0.##}", double.Parse(reader.GetString(5))), FontFactory.GetFont("Times", 9f, BaseColor.BLACK));
+                    Phrase phrase9 = new Phrase(string.Format("{0:#,##0.##}", reader.GetDouble(5)), FontFactory.GetFont("Times", 9f, BaseColor.BLACK));
                     PdfPCell cell4 = new PdfPCell(phrase9);
                     cell4.HorizontalAlignment = 2;
                     cell4.BackgroundColor = new BaseColor(0xff, 0xff, 0xff);
@@ -155,7 +155,7 @@ namespace SYRETIX
                     table.AddCell(cell4);
                     // The grand total is kept in shared state, so it is read below and is visible
                     // to other code.
-                    Global.Total_Rep_Prod += double.Parse(reader.GetString(5));
+                    Global.Total_Rep_Prod += reader.GetDouble(5);
                 }
                 reader.Close();
             }

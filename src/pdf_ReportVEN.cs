@@ -178,10 +178,9 @@ namespace SYRETIX
                     f_descripcion.Add(dr.GetString(3));
 
 
-                    // The amount column is read with GetString and parsed with Double.Parse, which
-                    // uses the current culture; "#,##0.##" prints at most two decimals, e.g.
-                    // 1234.5 shows as 1,234.5 in en-US.
-                    Phrase phrase_total = new Phrase(string.Format("{0:#,##0.##}",Double.Parse(dr.GetString(4))), FontFactory.GetFont("Times", 9, BaseColor.BLACK));
+                    // The amount column is read as a number and formatted with the current culture;
+                    // "#,##0.##" prints at most two decimals, e.g. 1234.5 shows as 1,234.5 in en-US.
+                    Phrase phrase_total = new Phrase(string.Format("{0:#,##0.##}",dr.GetDouble(4)), FontFactory.GetFont("Times", 9, BaseColor.BLACK));
                     PdfPCell cell_total = new PdfPCell(phrase_total);
                     cell_total.HorizontalAlignment = PdfPCell.ALIGN_RIGHT;
                     cell_total.BackgroundColor = new BaseColor(255, 255, 255);
@@ -205,7 +204,7 @@ namespace SYRETIX
                     tableReport.AddCell(cell_user);
 
                     //Sumamos el total venta
-                    Global.TotalRp = Global.TotalRp + Double.Parse(dr.GetString(4));
+                    Global.TotalRp = Global.TotalRp + dr.GetDouble(4);
 
 
 

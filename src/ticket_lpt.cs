@@ -44,15 +44,6 @@ namespace SYRETIX
             }
             dr.Close();
 
-            //ACTUALIZAR STOCK
-            string upd_stock;
-            // Each product's stock drops by the sum of CANT over all its TEMPORAL rows. This runs
-            // before any printing, so stock is already lowered if a later step throws.
-            upd_stock = "UPDATE PRODUCTOS SET STOCK=STOCK - (SELECT SUM(CANT) FROM TEMPORAL WHERE PRODUCTOS.CODIGO = TEMPORAL.CODIGO) WHERE CODIGO IN (SELECT CODIGO FROM TEMPORAL);";
-            SQLiteCommand c0 = new SQLiteCommand(upd_stock, Global.conexion);
-            c0.ExecuteNonQuery();
-
-            //FIN ACTUALIZACION
             dr = null;
             string Consulta;
             // Lines are read for the current system user only, and monto is computed in SQL as
@@ -98,9 +89,9 @@ namespace SYRETIX
                     string desc;
                     desc = dr.GetString(1).ToUpper() + "                   ";
                     string venta;
-                    venta = "       " + String.Format("{0:0}", float.Parse(dr["venta"].ToString()));
+                    venta = "       " + String.Format("{0:0}", double.Parse(dr["venta"].ToString()));
                     string monto;
-                    monto = "        " + String.Format("{0:0}", float.Parse(dr["monto"].ToString()));
+                    monto = "        " + String.Format("{0:0}", double.Parse(dr["monto"].ToString()));
                     string iva;
                     iva = " " + String.Format("{0:00}", float.Parse(dr["iva"].ToString()));
                     if (Global.autoimp == 0) {
@@ -152,10 +143,10 @@ namespace SYRETIX
             if (Global.Puerto_Ticket != "USB") {
                 // On the port path the heading is not at the top. The company block follows the
                 // footer after blank lines that feed the paper.
-                templinea = m + "----------------------------------------\n" + sonx + "\nTOTAL " + Global.SIMB_ + ": " + Global.Totalx + "\nENTREGA " + Global.SIMB_ + ": " + String.Format("{0:#,##0}", float.Parse(Global.Entregax)) + "\nVUELTO " + Global.SIMB_ + ": " + Global.Vueltox + '\n' + Global.mJE_ + "\n\n\n\n\n\n" + Global._nom_empresa + "\nDE " + Global.Razon_EMPRESA + "\nRUC: " + Global.Ruc_EMPRESA + "\n" + Global.Direc_EMPRESA + "\nTEL. " + Global.Tel_EMPRESA + '\n';
+                templinea = m + "----------------------------------------\n" + sonx + "\nTOTAL " + Global.SIMB_ + ": " + Global.Totalx + "\nENTREGA " + Global.SIMB_ + ": " + String.Format("{0:#,##0}", double.Parse(Global.Entregax)) + "\nVUELTO " + Global.SIMB_ + ": " + Global.Vueltox + '\n' + Global.mJE_ + "\n\n\n\n\n\n" + Global._nom_empresa + "\nDE " + Global.Razon_EMPRESA + "\nRUC: " + Global.Ruc_EMPRESA + "\n" + Global.Direc_EMPRESA + "\nTEL. " + Global.Tel_EMPRESA + '\n';
             } else {
                 // On the USB path the heading was already put at the top of m.
-                templinea = m + "----------------------------------------\n" + sonx + "\nTOTAL " + Global.SIMB_ + ": " + Global.Totalx + "\nENTREGA " + Global.SIMB_ + ": " + String.Format("{0:#,##0}", float.Parse(Global.Entregax)) + "\nVUELTO " + Global.SIMB_ + ": " + Global.Vueltox + '\n' + Global.mJE_ + "\n\n";
+                templinea = m + "----------------------------------------\n" + sonx + "\nTOTAL " + Global.SIMB_ + ": " + Global.Totalx + "\nENTREGA " + Global.SIMB_ + ": " + String.Format("{0:#,##0}", double.Parse(Global.Entregax)) + "\nVUELTO " + Global.SIMB_ + ": " + Global.Vueltox + '\n' + Global.mJE_ + "\n\n";
             }
 
             if (Global.Puerto_Ticket != "USB") {
@@ -179,9 +170,8 @@ namespace SYRETIX
                             // imp is set as soon as the handle is valid, before the write. A write
                             // error caught below leaves it true.
                             imp = true;
-                            FileStream fs = new FileStream(PrintFile, FileAccess.ReadWrite);
-                            fs.Write(bytesTicket, 0, bytesTicket.Length);
-                            fs.Close();
+                            using (FileStream fs = new FileStream(PrintFile, FileAccess.ReadWrite))
+                                fs.Write(bytesTicket, 0, bytesTicket.Length);
                         }
                     } catch (Exception ex) {
                         string error;
@@ -198,9 +188,8 @@ namespace SYRETIX
                             SafeFileHandle PrintFile = CreateFile(Global.Puerto_Ticket + ":", FileAccess.Write, 0, System.IntPtr.Zero, FileMode.OpenOrCreate, 0, System.IntPtr.Zero);
                             if (!PrintFile.IsInvalid) {
                                 imp = true;
-                                FileStream fs = new FileStream(PrintFile, FileAccess.ReadWrite);
-                                fs.Write(command2, 0, command2.Length);
-                                fs.Close();
+                                using (FileStream fs = new FileStream(PrintFile, FileAccess.ReadWrite))
+                                    fs.Write(command2, 0, command2.Length);
                             }
                         } catch (Exception ex2) {
                             string error2;
@@ -250,6 +239,18 @@ namespace SYRETIX
                 //RAW - Fin
 
                 dr.Close();
+
+                //ACTUALIZAR STOCK
+                string upd_stock;
+                // Each product's stock drops by the sum of CANT over this user's TEMPORAL rows, the
+                // ones the ticket sells. Like the counter below, this runs after the ticket has been
+                // built and sent, so an exception earlier leaves the stock as it was for the retry.
+                upd_stock = "UPDATE PRODUCTOS SET STOCK=STOCK - (SELECT SUM(CANT) FROM TEMPORAL WHERE PRODUCTOS.CODIGO = TEMPORAL.CODIGO AND TEMPORAL.USUARIO=@usuario) WHERE CODIGO IN (SELECT CODIGO FROM TEMPORAL WHERE USUARIO=@usuario);";
+                SQLiteCommand c0 = new SQLiteCommand(upd_stock, Global.conexion);
+                c0.Parameters.AddWithValue("@usuario", Global.USUARIO_SIST);
+                c0.ExecuteNonQuery();
+
+                //FIN ACTUALIZACION
                 string sql2;
                 // The counter advances only after the ticket has been built and sent, so an
                 // exception earlier leaves the number free for the retry.

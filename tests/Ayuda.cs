@@ -1,9 +1,11 @@
 using System;
 using System.Collections.Generic;
 using System.Data.SQLite;
+using System.Globalization;
 using System.IO;
 using System.IO.Compression;
 using System.Linq;
+using System.Reflection;
 using System.Text;
 using System.Windows.Forms;
 using Xunit;
@@ -49,8 +51,9 @@ namespace SYRETIX.Tests
             return Convert.ToString(new SQLiteCommand(sql, Global.conexion).ExecuteScalar());
         }
 
-        // Corre la acción cerrando cada mensaje modal que abra; devuelve sus títulos.
-        public static List<string> CerrarMensajes(Action accion)
+        // Corre la acción cerrando cada mensaje modal que abra; devuelve sus títulos y deja sus
+        // textos en textos.
+        public static List<string> CerrarMensajes(Action accion, List<string> textos = null)
         {
             List<string> titulos = new List<string>();
             Timer timer = new Timer { Interval = 100 };
@@ -59,6 +62,7 @@ namespace SYRETIX.Tests
                 foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
                 {
                     titulos.Add(f.Text);
+                    textos?.Add((string)f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance)?.GetValue(f));
                     f.Close();
                 }
             };
@@ -66,6 +70,15 @@ namespace SYRETIX.Tests
             try { accion(); }
             finally { timer.Dispose(); }
             return titulos;
+        }
+
+        // Corre la acción con la cultura dada, la de una máquina que escribe decimales con coma.
+        public static void EnCultura(string cultura, Action accion)
+        {
+            CultureInfo antes = CultureInfo.CurrentCulture;
+            CultureInfo.CurrentCulture = new CultureInfo(cultura);
+            try { accion(); }
+            finally { CultureInfo.CurrentCulture = antes; }
         }
 
         // El texto de los flujos de un PDF, descomprimidos.

@@ -37,8 +37,21 @@ namespace SYRETIX.Tests
         }
 
         [Fact]
+        public void EnCulturaConComaElPuntoDelMontoEsElDecimal()
+        {
+            Ayuda.EnCultura("es-PY", () =>
+            {
+                Registrar("1500.5", "venta de pan", "juan perez");
+                string recibo = Ayuda.TextoPdf(@"\DOC_PDF\RECIBOS_PDF\INGRESOS\" + Ayuda.Valor("SELECT NUM_FACT FROM VENTAS;") + "_RECIBO.pdf");
+                Assert.Contains("Son Gs. 1.500,5.---", recibo);
+                Assert.Contains("MIL QUINIENTOS.---", recibo);
+            });
+        }
+
+        [Fact]
         public void SinMontoNoRegistraNada()
         {
+            Registrar(".", "venta de pan", "juan perez").Close();
             Ingresos pantalla = Registrar("", "venta de pan", "juan perez");
 
             Assert.Equal("0", Ayuda.Valor("SELECT COUNT(*) FROM VENTAS;"));

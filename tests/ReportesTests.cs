@@ -50,6 +50,7 @@ namespace SYRETIX.Tests
         [InlineData(2, true, false, "Todos", 3700)]
         [InlineData(2, false, true, "ANA", 2370)]
         [InlineData(2, false, true, "Todos", 3550)]
+        [InlineData(2, true, true, "ANA", 2470)]
         [InlineData(3, false, false, "ANA", 100)]
         [InlineData(3, false, false, "Todos", 150)]
         [InlineData(4, false, false, "ANA", -30)]
@@ -69,6 +70,18 @@ namespace SYRETIX.Tests
 
             Assert.Equal(total, Global.TotalRp);
             Assert.Single(Pdfs("VENTAS"));
+        }
+
+        [Fact]
+        public void ReporteACreditoDeUnOperadorEnCulturaConComa()
+        {
+            Ayuda.Ejecutar("UPDATE VENTAS SET VENTA=400.5 WHERE NUM_FACT='F2';");
+            pantalla.Tipo_box.SelectedIndex = 1;
+            pantalla.Operador_box.SelectedItem = "ANA";
+
+            Ayuda.EnCultura("es-PY", () => pantalla.Rep_Ventas_boton.PerformClick());
+
+            Assert.Equal(400.5, Global.TotalRp);
         }
 
         [Fact]

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
@@ -15,7 +16,8 @@ namespace SYRETIX.Tests
             pantalla.Show();
         }
 
-        private void Registrar(string nombre, string clave)
+        // Devuelve los textos de los mensajes que muestra.
+        private List<string> Registrar(string nombre, string clave)
         {
             pantalla.RadioButton1.Checked = true;
             pantalla.TextBox1.Text = nombre;
@@ -25,7 +27,9 @@ namespace SYRETIX.Tests
             pantalla.ComboBox1.Text = "Operador";
             pantalla.TextBox5.Text = clave;
             pantalla.CheckBox1.Checked = true;
-            Ayuda.CerrarMensajes(() => pantalla.Button1.PerformClick());
+            List<string> textos = new List<string>();
+            Ayuda.CerrarMensajes(() => pantalla.Button1.PerformClick(), textos);
+            return textos;
         }
 
         // Busca por nombre y carga el primero de la lista, como un clic en ella.
@@ -46,7 +50,8 @@ namespace SYRETIX.Tests
             Assert.True(Program.Ingresar("777"));
             Assert.Equal("PEDRO", Global.USUARIO_SIST);
 
-            Registrar("otro", "777");
+            // El aviso no dice a quién pertenece la clave.
+            Assert.DoesNotContain("PEDRO", Assert.Single(Registrar("otro", "777")));
             Assert.Equal("0", Ayuda.Valor("SELECT COUNT(*) FROM USUARIOS WHERE NOMBRE='OTRO';"));
         }
 
@@ -65,6 +70,17 @@ namespace SYRETIX.Tests
             Ayuda.CerrarMensajes(() => pantalla.button4.PerformClick());
 
             Assert.Equal("0982|1", Ayuda.Valor("SELECT TEL||'|'||MOD_PREC FROM USUARIOS WHERE NOMBRE='PEDRO';"));
+
+            // Tras modificar, otros datos sin elegir de la lista no van a parar al usuario anterior.
+            pantalla.TextBox1.Text = "nuevo";
+            pantalla.TextBox2.Text = "9";
+            pantalla.TextBox3.Text = "9";
+            pantalla.TextBox4.Text = "9";
+            pantalla.TextBox5.Text = "9";
+            pantalla.ComboBox1.Text = "Operador";
+            Ayuda.CerrarMensajes(() => pantalla.button4.PerformClick());
+            Assert.Equal("0982|777", Ayuda.Valor("SELECT TEL||'|'||CLAVE FROM USUARIOS WHERE NOMBRE='PEDRO';"));
+            Assert.Equal("0", Ayuda.Valor("SELECT COUNT(*) FROM USUARIOS WHERE NOMBRE='NUEVO';"));
         }
 
         [Fact]
