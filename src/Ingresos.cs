@@ -234,7 +234,7 @@ namespace SYRETIX
             this.Name = "Ingresos";
             this.Text = "Ingresos";
             this.Activated += new System.EventHandler(this.Ingresos_Activated);
-            this.Load += new System.EventHandler(this.Form2_Load);
+            this.Load += new System.EventHandler(this.Ingresos_Load);
             this.Resize += new System.EventHandler(this.Ingresos_Resize);
             this.ResumeLayout(false);
             this.PerformLayout();
@@ -247,7 +247,7 @@ namespace SYRETIX
         #region " FORM Load "
         //*****************************************************************
 
-        private void Form2_Load(object sender, System.EventArgs e)
+        private void Ingresos_Load(object sender, System.EventArgs e)
         {
 
             //AGREGAR A COMBOBOX CONCEPTOS
@@ -443,8 +443,8 @@ namespace SYRETIX
                 // Closed before the insert, which runs on the same connection.
                 reader.Close();
                 //NO EXISTE por consiguiente ingresaremos este nuevo concepto.
-                string Del = "INSERT INTO CONCEPTO_OTROS (AFAVOR_DE,EN_CONCEPTO) VALUES ('XX', @concepto);";
-                SQLiteCommand sqlCmd = new SQLiteCommand(Del, Global.conexion);
+                string Ins = "INSERT INTO CONCEPTO_OTROS (AFAVOR_DE,EN_CONCEPTO) VALUES ('XX', @concepto);";
+                SQLiteCommand sqlCmd = new SQLiteCommand(Ins, Global.conexion);
                 sqlCmd.Parameters.AddWithValue("@concepto", Concepto_box.Text);
                 sqlCmd.ExecuteNonQuery();
 
@@ -557,7 +557,7 @@ namespace SYRETIX
 
 
             //optimizacion
-            oWr.CompressionLevel = 9;
+            oWr.CompressionLevel = iTextSharp.text.pdf.PdfStream.BEST_COMPRESSION;
             oWr.SetFullCompression();
 
 
@@ -582,9 +582,9 @@ namespace SYRETIX
             // The font is embedded with Identity-H encoding, so accented letters print.
             oDC.SetFontAndSize(iTextSharp.text.pdf.BaseFont.CreateFont("arial.ttf", iTextSharp.text.pdf.BaseFont.IDENTITY_H, true), 12);
 
-            NumLet fform = new NumLet();
+            NumLet numLet = new NumLet();
             // Global.monto has '.' as its decimal point; enletras reads the current culture's.
-            string Letras = fform.enletras(double.Parse(Global.monto, CultureInfo.InvariantCulture).ToString());
+            string Letras = numLet.enletras(double.Parse(Global.monto, CultureInfo.InvariantCulture).ToString());
 
             iTextSharp.text.pdf.PdfPTable myTable = new iTextSharp.text.pdf.PdfPTable(1);
             myTable.WidthPercentage = 100;
@@ -613,12 +613,11 @@ namespace SYRETIX
             catch (Exception) { }
 
             // Always returns null.
-            return default(object);
+            return null;
 
         }
         #endregion
 
     }
 
-    class oDoc { }
 }
