@@ -21,21 +21,20 @@ namespace SYRETIX
             // read from this box's CONFIG table (7 digits). For example, establishment 1, box
             // "001" and counter 42 give "001-001-0000042". If CONFIG has no row, the previous
             // NUM_FACT is kept.
-            int result = Int32.Parse(Global.num_esta);
+            int establecimiento = Int32.Parse(Global.num_esta);
             // Each box has its own CONFIG table, so box numbers do not share one counter. This
             // read must stay before the increment near the end, or the PDF would show the next
             // number.
-            string VCOD_TIPO = "SELECT NUM_FACT FROM CONFIG" + Global.NUM_caja + ";";
+            string selectSQL41 = "SELECT NUM_FACT FROM CONFIG" + Global.NUM_caja + ";";
             SQLiteDataReader sqlite_datareader41 = null;
-            SQLiteCommand sqlite_cmd41 = default(SQLiteCommand);
-            sqlite_cmd41 = new SQLiteCommand(VCOD_TIPO, Global.conexion);
+            SQLiteCommand sqlite_cmd41 = new SQLiteCommand(selectSQL41, Global.conexion);
             sqlite_datareader41 = sqlite_cmd41.ExecuteReader();
             int Dats41;
             if (sqlite_datareader41.HasRows)
             {
                 sqlite_datareader41.Read();
                 Dats41 = sqlite_datareader41.GetInt32(0);
-                Global.NUM_FACT = string.Format("{0:000}", result) + "-" + Global.NUM_caja + "-" + string.Format("{0:0000000}", Dats41);
+                Global.NUM_FACT = string.Format("{0:000}", establecimiento) + "-" + Global.NUM_caja + "-" + string.Format("{0:0000000}", Dats41);
             }
             sqlite_datareader41.Close();
 
@@ -70,181 +69,181 @@ namespace SYRETIX
             cb1.BeginText();
             cb1.SetColorFill(BaseColor.BLACK);
             cb1.SetFontAndSize(BaseFont.CreateFont("arial.ttf", BaseFont.IDENTITY_H, BaseFont.EMBEDDED), 8);
-            cb1.ShowTextAligned((int)0,
+            cb1.ShowTextAligned(Element.ALIGN_LEFT,
                                 "Fecha: " + VFecha + VHora + VCond,
-                                (float)65,
+                                65,
                                 pageHeight1 - 140,
-                                (float)0);
-            cb1.ShowTextAligned((int)0,
+                                0);
+            cb1.ShowTextAligned(Element.ALIGN_LEFT,
                                 "Fecha: " + VFecha + VHora + VCond,
-                                (float)65,
+                                65,
                                 pageHeight1 - 559,
-                                (float)0);
+                                0);
             /// DATOS DEL CLIENTE
             cb1.SetColorFill(BaseColor.BLACK);
 
-            cb1.ShowTextAligned((int)0, "Razón Social: " + VRazonS + "        RUC: " + VRUC,
-                                                              (float)65,
+            cb1.ShowTextAligned(Element.ALIGN_LEFT, "Razón Social: " + VRazonS + "        RUC: " + VRUC,
+                                                              65,
                                                               pageHeight1 - 155,
-                                                              (float)0);
-            cb1.ShowTextAligned((int)0, "Razón Social: " + VRazonS + "        RUC: " + VRUC,
-                                    (float)65,
+                                                              0);
+            cb1.ShowTextAligned(Element.ALIGN_LEFT, "Razón Social: " + VRazonS + "        RUC: " + VRUC,
+                                    65,
                                     pageHeight1 - 574,
-                                    (float)0);
+                                    0);
 
             /// DIRECCIÓN CLIENTE
             cb1.SetColorFill(BaseColor.BLACK);
-            cb1.ShowTextAligned((int)0,
+            cb1.ShowTextAligned(Element.ALIGN_LEFT,
                                 "Dirección: " + VDir,
-                                (float)65,
+                                65,
                                 pageHeight1 - 170,
-                                (float)0);
-            cb1.ShowTextAligned((int)0,
+                                0);
+            cb1.ShowTextAligned(Element.ALIGN_LEFT,
                                 "Dirección: " + VDir,
-                                (float)65,
+                                65,
                                 pageHeight1 - 589,
-                                (float)0);
+                                0);
 
             // TEXTO VALOR DE VENTA
             cb1.SetColorFill(BaseColor.BLUE);
-            cb1.ShowTextAligned((int)0,
+            cb1.ShowTextAligned(Element.ALIGN_LEFT,
                                 "VALOR DE VENTA",
-                                (float)465,
+                                465,
                                 pageHeight1 - 173,
-                                (float)0);
-            cb1.ShowTextAligned((int)0,
+                                0);
+            cb1.ShowTextAligned(Element.ALIGN_LEFT,
                                 "VALOR DE VENTA",
-                                (float)465,
+                                465,
                                 pageHeight1 - 592,
-                                (float)0);
+                                0);
             // DETALLES DE FACTURA
             cb1.SetColorFill(BaseColor.BLUE);
-            cb1.ShowTextAligned((int)0,
+            cb1.ShowTextAligned(Element.ALIGN_LEFT,
                                 "CÓDIGO         CANT                        ARTÍCULOS Y/O SERVICIOS                                 PRECIO/U     EXENTA          IVA 5%          IVA 10%",
-                                (float)75,
+                                75,
                                 pageHeight1 - 183,
-                                (float)0);
-            cb1.ShowTextAligned((int)0,
+                                0);
+            cb1.ShowTextAligned(Element.ALIGN_LEFT,
                                 "CÓDIGO         CANT                        ARTÍCULOS Y/O SERVICIOS                                 PRECIO/U     EXENTA          IVA 5%          IVA 10%",
-                                (float)75,
+                                75,
                                 pageHeight1 - 602,
-                                (float)0);
+                                0);
             cb1.EndText();
 
             /// CREAR RECUADRO PRINCIPAL
-            Rectangle document2 = new Rectangle(pdfDoc.PageSize.Width - 20, 712f, 60, 478.256F)
+            Rectangle recuadro = new Rectangle(pdfDoc.PageSize.Width - 20, 712f, 60, 478.256F)
             {
                 Border = Rectangle.TOP_BORDER | Rectangle.BOTTOM_BORDER | Rectangle.RIGHT_BORDER | Rectangle.LEFT_BORDER,
                 BorderWidth = 0.5f,
                 BorderColor = new BaseColor(0, 0, 205)
             };
             cb1 = writer.DirectContent;
-            cb1.Rectangle(document2);
+            cb1.Rectangle(recuadro);
             cb1 = writer.DirectContent;
             cb1.SetLineWidth(0.5f);
 
             /// CREAR RECUADRO INFERIOR
-            Rectangle document3 = new Rectangle(pdfDoc.PageSize.Width - 20, 293, 60, 59.256F)
+            Rectangle recuadroCopia = new Rectangle(pdfDoc.PageSize.Width - 20, 293, 60, 59.256F)
             {
                 Border = Rectangle.TOP_BORDER | Rectangle.BOTTOM_BORDER | Rectangle.RIGHT_BORDER | Rectangle.LEFT_BORDER,
                 BorderWidth = 0.5f,
                 BorderColor = new BaseColor(0, 0, 205)
             };
             cb1 = writer.DirectContent;
-            cb1.Rectangle(document3);
+            cb1.Rectangle(recuadroCopia);
             cb1 = writer.DirectContent;
             cb1.SetLineWidth(0.5f);
 
             /// CREAR RECUADRO INFERIOR fIN
-            Rectangle document33 = new Rectangle(pdfDoc.PageSize.Width - 20, 677, pdfDoc.PageSize.Width - 170, 667)
+            Rectangle recuadroValorVenta = new Rectangle(pdfDoc.PageSize.Width - 20, 677, pdfDoc.PageSize.Width - 170, 667)
             {
                 Border = Rectangle.TOP_BORDER | Rectangle.BOTTOM_BORDER | Rectangle.RIGHT_BORDER | Rectangle.LEFT_BORDER,
                 BorderWidth = 0.5f,
                 BorderColor = new BaseColor(0, 0, 205)
             };
             cb1 = writer.DirectContent;
-            cb1.Rectangle(document33);
+            cb1.Rectangle(recuadroValorVenta);
             cb1 = writer.DirectContent;
             cb1.SetLineWidth(0.5f);
             // CREAR RECUADRO INFERIOR fIN
-            Rectangle document331 = new Rectangle(pdfDoc.PageSize.Width - 20, 258, pdfDoc.PageSize.Width - 170, 248)
+            Rectangle recuadroValorVentaCopia = new Rectangle(pdfDoc.PageSize.Width - 20, 258, pdfDoc.PageSize.Width - 170, 248)
             {
                 Border = Rectangle.TOP_BORDER | Rectangle.BOTTOM_BORDER | Rectangle.RIGHT_BORDER | Rectangle.LEFT_BORDER,
                 BorderWidth = 0.5f,
                 BorderColor = new BaseColor(0, 0, 205)
             };
             cb1 = writer.DirectContent;
-            cb1.Rectangle(document331);
+            cb1.Rectangle(recuadroValorVentaCopia);
             cb1 = writer.DirectContent;
             cb1.SetLineWidth(0.5f);
 
             /// CREAR RECUADRO 5%
-            Rectangle document4 = new Rectangle(pdfDoc.PageSize.Width - 217, pageHeight1 - 175, pdfDoc.PageSize.Width - 445, pageHeight1 - 319)
+            Rectangle recuadro5 = new Rectangle(pdfDoc.PageSize.Width - 217, pageHeight1 - 175, pdfDoc.PageSize.Width - 445, pageHeight1 - 319)
             {
                 Border = Rectangle.TOP_BORDER | Rectangle.BOTTOM_BORDER | Rectangle.RIGHT_BORDER | Rectangle.LEFT_BORDER,
                 BorderWidth = 0.5f,
                 BorderColor = new BaseColor(0, 0, 205)
             };
             cb1 = writer.DirectContent;
-            cb1.Rectangle(document4);
+            cb1.Rectangle(recuadro5);
             cb1 = writer.DirectContent;
             cb1.SetLineWidth(0.5f);
 
 
             /// CREAR RECUADRO INF 5%
-            Rectangle document41 = new Rectangle(pdfDoc.PageSize.Width - 217, 248, pdfDoc.PageSize.Width - 445, 104)
+            Rectangle recuadro5Copia = new Rectangle(pdfDoc.PageSize.Width - 217, 248, pdfDoc.PageSize.Width - 445, 104)
             {
                 Border = Rectangle.TOP_BORDER | Rectangle.BOTTOM_BORDER | Rectangle.RIGHT_BORDER | Rectangle.LEFT_BORDER,
                 BorderWidth = 0.5f,
                 BorderColor = new BaseColor(0, 0, 205)
             };
             cb1 = writer.DirectContent;
-            cb1.Rectangle(document41);
+            cb1.Rectangle(recuadro5Copia);
             cb1 = writer.DirectContent;
             cb1.SetLineWidth(0.5f);
             /// CREAR RECUADRO 10%
-            Rectangle document5 = new Rectangle(pdfDoc.PageSize.Width - 170, pageHeight1 - 175, pdfDoc.PageSize.Width - 470, pageHeight1 - 319)
+            Rectangle recuadro10 = new Rectangle(pdfDoc.PageSize.Width - 170, pageHeight1 - 175, pdfDoc.PageSize.Width - 470, pageHeight1 - 319)
             {
                 Border = Rectangle.TOP_BORDER | Rectangle.BOTTOM_BORDER | Rectangle.RIGHT_BORDER | Rectangle.LEFT_BORDER,
                 BorderWidth = 0.5f,
                 BorderColor = new BaseColor(0, 0, 205)
             };
             cb1 = writer.DirectContent;
-            cb1.Rectangle(document5);
+            cb1.Rectangle(recuadro10);
             cb1 = writer.DirectContent;
             cb1.SetLineWidth(0.5f);
 
             /// CREAR RECUADRO INF 10%
-            Rectangle document51 = new Rectangle(pdfDoc.PageSize.Width - 170, 248, pdfDoc.PageSize.Width - 470, 104)
+            Rectangle recuadro10Copia = new Rectangle(pdfDoc.PageSize.Width - 170, 248, pdfDoc.PageSize.Width - 470, 104)
             {
                 Border = Rectangle.TOP_BORDER | Rectangle.BOTTOM_BORDER | Rectangle.RIGHT_BORDER | Rectangle.LEFT_BORDER,
                 BorderWidth = 0.5f,
                 BorderColor = new BaseColor(0, 0, 205)
             };
             cb1 = writer.DirectContent;
-            cb1.Rectangle(document51);
+            cb1.Rectangle(recuadro10Copia);
             cb1 = writer.DirectContent;
             cb1.SetLineWidth(0.5f);
 
             /// CREAR RECUADRO 6TA
-            Rectangle document6 = new Rectangle(pdfDoc.PageSize.Width - 120, pageHeight1 - 175, pdfDoc.PageSize.Width - 70, pageHeight1 - 319)
+            Rectangle recuadro6ta = new Rectangle(pdfDoc.PageSize.Width - 120, pageHeight1 - 175, pdfDoc.PageSize.Width - 70, pageHeight1 - 319)
             {
                 Border = Rectangle.TOP_BORDER | Rectangle.BOTTOM_BORDER | Rectangle.RIGHT_BORDER | Rectangle.LEFT_BORDER,
                 BorderWidth = 0.5f,
                 BorderColor = new BaseColor(0, 0, 205)
             };
             cb1 = writer.DirectContent;
-            cb1.Rectangle(document6);
+            cb1.Rectangle(recuadro6ta);
 
             /// CREAR RECUADRO INF 6TA
-            Rectangle document61 = new Rectangle(pdfDoc.PageSize.Width - 120, 248, pdfDoc.PageSize.Width - 70, 104)
+            Rectangle recuadro6taCopia = new Rectangle(pdfDoc.PageSize.Width - 120, 248, pdfDoc.PageSize.Width - 70, 104)
             {
                 Border = Rectangle.TOP_BORDER | Rectangle.BOTTOM_BORDER | Rectangle.RIGHT_BORDER | Rectangle.LEFT_BORDER,
                 BorderWidth = 0.5f,
                 BorderColor = new BaseColor(0, 0, 205)
             };
             cb1 = writer.DirectContent;
-            cb1.Rectangle(document61);
+            cb1.Rectangle(recuadro6taCopia);
             cb1 = writer.DirectContent;
             cb1.SetLineWidth(0.5f);
 
@@ -290,7 +289,7 @@ namespace SYRETIX
             cb80012.SetColorStroke(new iTextSharp.text.BaseColor(Color.Blue));
             cb80012.Stroke();
 
-            Principal aa = new Principal();
+            Principal principal = new Principal();
 
             double VNPar = 193;
             // The second copy is drawn 419 points lower than the first (193 + 419 = 612). The same
@@ -299,7 +298,6 @@ namespace SYRETIX
             double VNParx = 612;
 
             SQLiteDataReader sqlite_datareader4 = null;
-            SQLiteCommand sqlite_cmd4 = default(SQLiteCommand);
 
             // At most 16 lines fit between the header rule and the lower rule. Rows start 193
             // below the top and step 8.25 each, so the 16th sits at 316.75, just above the rule at
@@ -308,7 +306,7 @@ namespace SYRETIX
 
 
 
-            sqlite_cmd4 = new SQLiteCommand(selectSQL4, Global.conexion);
+            SQLiteCommand sqlite_cmd4 = new SQLiteCommand(selectSQL4, Global.conexion);
             sqlite_cmd4.Parameters.AddWithValue("@usuario", Global.USUARIO_SIST);
             sqlite_datareader4 = sqlite_cmd4.ExecuteReader();
 
@@ -355,8 +353,8 @@ namespace SYRETIX
                 // Lucida Console is monospaced, which the character-count padding above depends
                 // on.
                 cb1.SetFontAndSize(BaseFont.CreateFont("lucon.ttf", BaseFont.IDENTITY_H, BaseFont.EMBEDDED), 8);
-                cb1.ShowTextAligned((int)0, "" + VCod0 + " " + VCan0 + " " + VDes0 + " " + VP0 + " " + VEx0 + " " + V50 + " " + V100p, (float)61.5, (float)(pageHeight1 - VNPar), (float)0);
-                cb1.ShowTextAligned((int)0, "" + VCod0 + " " + VCan0 + " " + VDes0 + " " + VP0 + " " + VEx0 + " " + V50 + " " + V100p, (float)61.5, (float)(pageHeight1 - VNParx), (float)0);
+                cb1.ShowTextAligned(Element.ALIGN_LEFT, "" + VCod0 + " " + VCan0 + " " + VDes0 + " " + VP0 + " " + VEx0 + " " + V50 + " " + V100p, 61.5f, (float)(pageHeight1 - VNPar), 0);
+                cb1.ShowTextAligned(Element.ALIGN_LEFT, "" + VCod0 + " " + VCan0 + " " + VDes0 + " " + VP0 + " " + VEx0 + " " + V50 + " " + V100p, 61.5f, (float)(pageHeight1 - VNParx), 0);
                 cb1.EndText();
                 VNPar = VNPar + 8.25;
                 VNParx = VNParx + 8.25;
@@ -376,8 +374,8 @@ namespace SYRETIX
             cb1.BeginText();
             cb1.SetColorFill(BaseColor.BLACK);
             cb1.SetFontAndSize(BaseFont.CreateFont("lucon.ttf", BaseFont.IDENTITY_H, BaseFont.EMBEDDED), 8);
-            cb1.ShowTextAligned((int)0, "SUBTOTALES                                                                  " + ("         " + Strings.Format(Global.SumExe, "0.##")).Substring(("         " + Strings.Format(Global.SumExe, "0.##")).Length - 9, 9) + "  " + ("         " + Strings.Format(Global.Sum5, "0.##")).Substring(("         " + Strings.Format(Global.Sum5, "0.##")).Length - 9, 9) + " " + ("         " + Strings.Format(Global.Sum10, "0.##")).Substring(("         " + Strings.Format(Global.Sum10, "0.##")).Length - 9, 9), (float)61.5, pageHeight1 - 327, (float)0);
-            cb1.ShowTextAligned((int)0, "SUBTOTALES                                                                  " + ("         " + Strings.Format(Global.SumExe, "0.##")).Substring(("         " + Strings.Format(Global.SumExe, "0.##")).Length - 9, 9) + "  " + ("         " + Strings.Format(Global.Sum5, "0.##")).Substring(("         " + Strings.Format(Global.Sum5, "0.##")).Length - 9, 9) + " " + ("         " + Strings.Format(Global.Sum10, "0.##")).Substring(("         " + Strings.Format(Global.Sum10, "0.##")).Length - 9, 9), (float)61.5, pageHeight1 - 746, (float)0);
+            cb1.ShowTextAligned(Element.ALIGN_LEFT, "SUBTOTALES                                                                  " + ("         " + Strings.Format(Global.SumExe, "0.##")).Substring(("         " + Strings.Format(Global.SumExe, "0.##")).Length - 9, 9) + "  " + ("         " + Strings.Format(Global.Sum5, "0.##")).Substring(("         " + Strings.Format(Global.Sum5, "0.##")).Length - 9, 9) + " " + ("         " + Strings.Format(Global.Sum10, "0.##")).Substring(("         " + Strings.Format(Global.Sum10, "0.##")).Length - 9, 9), 61.5f, pageHeight1 - 327, 0);
+            cb1.ShowTextAligned(Element.ALIGN_LEFT, "SUBTOTALES                                                                  " + ("         " + Strings.Format(Global.SumExe, "0.##")).Substring(("         " + Strings.Format(Global.SumExe, "0.##")).Length - 9, 9) + "  " + ("         " + Strings.Format(Global.Sum5, "0.##")).Substring(("         " + Strings.Format(Global.Sum5, "0.##")).Length - 9, 9) + " " + ("         " + Strings.Format(Global.Sum10, "0.##")).Substring(("         " + Strings.Format(Global.Sum10, "0.##")).Length - 9, 9), 61.5f, pageHeight1 - 746, 0);
             cb1.EndText();
 
             // MÉTODO PARA CONVERTIR MONTO A LETRAS
@@ -385,22 +383,21 @@ namespace SYRETIX
             string cadecimal;
             string entero;
             double totaNum1 = Global.TotalNum;
-            NumLet nn = new NumLet();
+            NumLet numLet = new NumLet();
             // The first format drops trailing zero decimals and is printed after "Gs.". The second
             // always has two decimals, and only its last two digits are used for the cents in
             // words. For example, 1234.5 yields "…50", which is spelled out after the integer
             // words.
             entero = String.Format("{0:#,##0.##}", totaNum1);
             cadecimal = String.Format("{0:#,##0.00}", totaNum1);
-            cardinal = nn.enletras(entero);
+            cardinal = numLet.enletras(entero);
             // The cents are added to the words only when they are not "00".
             if (cadecimal.Length > 2)
             {
                 string predecimal = cadecimal.Substring(cadecimal.Length - 2, 2);
                 if (predecimal != "00")
                 {
-                    string predecimal2 = cadecimal.Substring(cadecimal.Length - 2, 2);
-                    cardinal = cardinal + " " + nn.enletras(predecimal2);
+                    cardinal = cardinal + " " + numLet.enletras(predecimal);
                 }
             }
             /// IMPRIMIR NUMEROS A LETRAS
@@ -409,8 +406,8 @@ namespace SYRETIX
             cb1.SetFontAndSize(BaseFont.CreateFont("lucon.ttf", BaseFont.IDENTITY_H, BaseFont.EMBEDDED), 8);
             // The words are padded with dashes and cut to exactly 88 characters, so the "| Gs."
             // column always starts at the same place. Longer wordings are truncated.
-            cb1.ShowTextAligned((int)0, ("" + cardinal + "----------------------------------------------------------------------------------------------------").Substring(0, 88) + "| Gs. " + entero, (float)61.5, pageHeight1 - 342, (float)0);
-            cb1.ShowTextAligned((int)0, ("" + cardinal + "----------------------------------------------------------------------------------------------------").Substring(0, 88) + "| Gs. " + entero, (float)61.5, pageHeight1 - 761, (float)0);
+            cb1.ShowTextAligned(Element.ALIGN_LEFT, ("" + cardinal + "----------------------------------------------------------------------------------------------------").Substring(0, 88) + "| Gs. " + entero, 61.5f, pageHeight1 - 342, 0);
+            cb1.ShowTextAligned(Element.ALIGN_LEFT, ("" + cardinal + "----------------------------------------------------------------------------------------------------").Substring(0, 88) + "| Gs. " + entero, 61.5f, pageHeight1 - 761, 0);
             cb1.EndText();
             /// IMPRIMIR MONTOS DE IVA
             cb1.BeginText();
@@ -419,16 +416,16 @@ namespace SYRETIX
             // The AutoIMP check box chooses between tax amounts with two decimals and rounded
             // whole amounts. The form is newly created here, so the value read is the one it has
             // on construction.
-            if (aa.AutoIMP.Checked == true)
+            if (principal.AutoIMP.Checked == true)
             {
-                cb1.ShowTextAligned((int)0, "" + "LIQUIDACIÓN DEL IVA:" + "  " + "IVA 5%: " + String.Format("{0:#,##0.00}", Global.Total_iva5) + " | " + "IVA 10%: " + String.Format("{0:#,##0.00}", Global.Total_iva10) + " | " + "TOTAL DEL IVA: " + String.Format("{0:#,##0.00}", Global.Total_Iva) + "", (float)61.5, pageHeight1 - 360, (float)0);
-                cb1.ShowTextAligned((int)0, "" + "LIQUIDACIÓN DEL IVA:" + "  " + "IVA 5%: " + String.Format("{0:#,##0.00}", Global.Total_iva5) + " | " + "IVA 10%: " + String.Format("{0:#,##0.00}", Global.Total_iva10) + " | " + "TOTAL DEL IVA: " + String.Format("{0:#,##0.00}", Global.Total_Iva) + "", (float)61.5, pageHeight1 - 779, (float)0);
+                cb1.ShowTextAligned(Element.ALIGN_LEFT, "" + "LIQUIDACIÓN DEL IVA:" + "  " + "IVA 5%: " + String.Format("{0:#,##0.00}", Global.Total_iva5) + " | " + "IVA 10%: " + String.Format("{0:#,##0.00}", Global.Total_iva10) + " | " + "TOTAL DEL IVA: " + String.Format("{0:#,##0.00}", Global.Total_Iva) + "", 61.5f, pageHeight1 - 360, 0);
+                cb1.ShowTextAligned(Element.ALIGN_LEFT, "" + "LIQUIDACIÓN DEL IVA:" + "  " + "IVA 5%: " + String.Format("{0:#,##0.00}", Global.Total_iva5) + " | " + "IVA 10%: " + String.Format("{0:#,##0.00}", Global.Total_iva10) + " | " + "TOTAL DEL IVA: " + String.Format("{0:#,##0.00}", Global.Total_Iva) + "", 61.5f, pageHeight1 - 779, 0);
 
             }
             else
             {
-                cb1.ShowTextAligned((int)0, "" + "LIQUIDACIÓN DEL IVA:" + "  " + "IVA 5%: " + String.Format("{0:#,##0}", Global.Total_iva5) + " | " + "IVA 10%: " + String.Format("{0:#,##0}", Global.Total_iva10) + " | " + "TOTAL DEL IVA: " + String.Format("{0:#,##0}", Global.Total_Iva) + "", (float)61.5, pageHeight1 - 360, (float)0);
-                cb1.ShowTextAligned((int)0, "" + "LIQUIDACIÓN DEL IVA:" + "  " + "IVA 5%: " + String.Format("{0:#,##0}", Global.Total_iva5) + " | " + "IVA 10%: " + String.Format("{0:#,##0}", Global.Total_iva10) + " | " + "TOTAL DEL IVA: " + String.Format("{0:#,##0}", Global.Total_Iva) + "", (float)61.5, pageHeight1 - 779, (float)0);
+                cb1.ShowTextAligned(Element.ALIGN_LEFT, "" + "LIQUIDACIÓN DEL IVA:" + "  " + "IVA 5%: " + String.Format("{0:#,##0}", Global.Total_iva5) + " | " + "IVA 10%: " + String.Format("{0:#,##0}", Global.Total_iva10) + " | " + "TOTAL DEL IVA: " + String.Format("{0:#,##0}", Global.Total_Iva) + "", 61.5f, pageHeight1 - 360, 0);
+                cb1.ShowTextAligned(Element.ALIGN_LEFT, "" + "LIQUIDACIÓN DEL IVA:" + "  " + "IVA 5%: " + String.Format("{0:#,##0}", Global.Total_iva5) + " | " + "IVA 10%: " + String.Format("{0:#,##0}", Global.Total_iva10) + " | " + "TOTAL DEL IVA: " + String.Format("{0:#,##0}", Global.Total_Iva) + "", 61.5f, pageHeight1 - 779, 0);
 
             }
             // Null is replaced by an empty string so the footer message can always be drawn.
@@ -436,8 +433,8 @@ namespace SYRETIX
             {
                 Global.mJE_ = "";
             }
-            cb1.ShowTextAligned((int)0, Global.mJE_, (float)61.5, pageHeight1 - 373, (float)0);
-            cb1.ShowTextAligned((int)0, Global.mJE_, (float)61.5, pageHeight1 - 792, (float)0);
+            cb1.ShowTextAligned(Element.ALIGN_LEFT, Global.mJE_, 61.5f, pageHeight1 - 373, 0);
+            cb1.ShowTextAligned(Element.ALIGN_LEFT, Global.mJE_, 61.5f, pageHeight1 - 792, 0);
             cb1.EndText();
 
             // The document must be closed before the file is opened, so that the viewer sees a
@@ -481,9 +478,8 @@ namespace SYRETIX
             // COMPROBAR SI QUEDAN ITEMS PENDIENTES DE FACTURAR
             sqlite_datareader4.Close();
             SQLiteDataReader sqlite_datareader42 = null;
-            SQLiteCommand sqlite_cmd42 = default(SQLiteCommand);
             string selectSQL42 = "SELECT CODIGO FROM TEMPORAL WHERE USUARIO=@usuario ;";
-            sqlite_cmd42 = new SQLiteCommand(selectSQL42, Global.conexion);
+            SQLiteCommand sqlite_cmd42 = new SQLiteCommand(selectSQL42, Global.conexion);
             sqlite_cmd42.Parameters.AddWithValue("@usuario", Global.USUARIO_SIST);
             sqlite_datareader42 = sqlite_cmd42.ExecuteReader();
             // Items beyond the 16 shown still remain in TEMPORAL after this sale is registered, so
