@@ -145,7 +145,7 @@ namespace SYRETIX
             CELL8.HorizontalAlignment = iTextSharp.text.Element.ALIGN_RIGHT;
            CELL8.BackgroundColor = new iTextSharp.text.BaseColor(224, 255, 255);
 
-            table.HorizontalAlignment = 0;
+            table.HorizontalAlignment = Element.ALIGN_LEFT;
             // The widths sum to 545: 50+40+30+75+200+50+100. That equals the A4 page width of 595
             // minus the 30 and 20 margins. LockedWidth makes the columns come out in exactly these
             // points.

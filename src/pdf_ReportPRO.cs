@@ -22,13 +22,13 @@ namespace SYRETIX
             // The leading backslash anchors the path at the root of the current drive. The name
             // carries only day and minute, so a second run in the same minute overwrites the file
             // through FileMode.Create.
-            string str = @"\DOC_PDF\REPORTES_PDF\PRODUCTOS\" + DateTime.Now.ToString("dd-MM-yy") + "_" + DateTime.Now.ToString("HH-mm") + "_REPORTE.pdf";
+            string nombre_reporte = @"\DOC_PDF\REPORTES_PDF\PRODUCTOS\" + DateTime.Now.ToString("dd-MM-yy") + "_" + DateTime.Now.ToString("HH-mm") + "_REPORTE.pdf";
             // Margins are 30 left and 20 on the other sides. A4 is 595 points wide, so 595 - 30 -
             // 20 = 545 are usable, which is the table's locked width.
             Document document = new Document(PageSize.A4, 30f, 20f, 20f, 20f);
-            PdfWriter instance = PdfWriter.GetInstance(document, new FileStream(str, FileMode.Create, FileAccess.Write, FileShare.None));
-            instance.CompressionLevel = 9;
-            instance.SetFullCompression();
+            PdfWriter writer = PdfWriter.GetInstance(document, new FileStream(nombre_reporte, FileMode.Create, FileAccess.Write, FileShare.None));
+            writer.CompressionLevel = PdfStream.BEST_COMPRESSION;
+            writer.SetFullCompression();
             document.Open();
             document.NewPage();
             float top = document.PageSize.Top;
@@ -43,44 +43,43 @@ namespace SYRETIX
             catch (Exception)
             {
             }
-            PdfContentByte directContent = instance.DirectContent;
-            Paragraph paragraph = new Paragraph();
-            paragraph.Font = FontFactory.GetFont("Times", 10f, BaseColor.BLACK);
+            PdfContentByte directContent = writer.DirectContent;
+            Paragraph titulo = new Paragraph();
+            titulo.Font = FontFactory.GetFont("Times", 10f, BaseColor.BLACK);
             // A null section also takes this branch, because only the empty string selects all
             // products.
             if (Global.secc != "")
             {
-                paragraph.Add("REPORTE DE PRODUCTOS POR SECCIÓN " + Global.secc + ".\nGenerador por " + Global.USUARIO_SIST + " - Terminal " + Global.NUM_caja + " - Fecha: " + DateTime.Now.ToString());
+                titulo.Add("REPORTE DE PRODUCTOS POR SECCIÓN " + Global.secc + ".\nGenerador por " + Global.USUARIO_SIST + " - Terminal " + Global.NUM_caja + " - Fecha: " + DateTime.Now.ToString());
             }
             else if (Global.secc == "")
             {
-                paragraph.Add("REPORTE DE TODOS LOS PRODUCTOS \nGenerador por " + Global.USUARIO_SIST + " - Terminal " + Global.NUM_caja + " - Fecha: " + DateTime.Now.ToString());
+                titulo.Add("REPORTE DE TODOS LOS PRODUCTOS \nGenerador por " + Global.USUARIO_SIST + " - Terminal " + Global.NUM_caja + " - Fecha: " + DateTime.Now.ToString());
             }
-            // In iTextSharp, 0 aligns left and 2 aligns right.
-            paragraph.Alignment = 0;
-            document.Add(paragraph);
+            titulo.Alignment = Element.ALIGN_LEFT;
+            document.Add(titulo);
             PdfPTable table = new PdfPTable(6);
-            Paragraph phrase = new Paragraph();
-            phrase.Font = FontFactory.GetFont("Times", 9f, BaseColor.BLACK);
-            phrase.Add("CÓDIGO");
-            Paragraph paragraph3 = new Paragraph();
-            paragraph3.Font = FontFactory.GetFont("Times", 9f, BaseColor.BLACK);
-            paragraph3.Add("STOCK");
-            Paragraph paragraph4 = new Paragraph();
-            paragraph4.Font = FontFactory.GetFont("Times", 9f, BaseColor.BLACK);
-            paragraph4.Add("DESCRIPCION");
-            Paragraph paragraph5 = new Paragraph();
-            paragraph5.Font = FontFactory.GetFont("Times", 9f, BaseColor.BLACK);
-            paragraph5.Add("PROVEEDOR");
-            Phrase phrase5 = new Phrase("P. COMPRA", FontFactory.GetFont("Times", 9f, BaseColor.BLACK));
-            PdfPCell cell = new PdfPCell(phrase5);
-            cell.HorizontalAlignment = 2;
-            cell.BackgroundColor = new BaseColor(0xe0, 0xff, 0xff);
-            Phrase phrase6 = new Phrase("SUBTOTAL", FontFactory.GetFont("Times", 9f, BaseColor.BLACK));
-            PdfPCell cell2 = new PdfPCell(phrase6);
-            cell2.HorizontalAlignment = 2;
-            cell2.BackgroundColor = new BaseColor(0xe0, 0xff, 0xff);
-            table.HorizontalAlignment = 0;
+            Paragraph codigo = new Paragraph();
+            codigo.Font = FontFactory.GetFont("Times", 9f, BaseColor.BLACK);
+            codigo.Add("CÓDIGO");
+            Paragraph stock = new Paragraph();
+            stock.Font = FontFactory.GetFont("Times", 9f, BaseColor.BLACK);
+            stock.Add("STOCK");
+            Paragraph descripcion = new Paragraph();
+            descripcion.Font = FontFactory.GetFont("Times", 9f, BaseColor.BLACK);
+            descripcion.Add("DESCRIPCION");
+            Paragraph proveedor = new Paragraph();
+            proveedor.Font = FontFactory.GetFont("Times", 9f, BaseColor.BLACK);
+            proveedor.Add("PROVEEDOR");
+            Phrase phrase_compra = new Phrase("P. COMPRA", FontFactory.GetFont("Times", 9f, BaseColor.BLACK));
+            PdfPCell cell_compra = new PdfPCell(phrase_compra);
+            cell_compra.HorizontalAlignment = Element.ALIGN_RIGHT;
+            cell_compra.BackgroundColor = new BaseColor(224, 255, 255);
+            Phrase phrase_subtotal = new Phrase("SUBTOTAL", FontFactory.GetFont("Times", 9f, BaseColor.BLACK));
+            PdfPCell cell_subtotal = new PdfPCell(phrase_subtotal);
+            cell_subtotal.HorizontalAlignment = Element.ALIGN_RIGHT;
+            cell_subtotal.BackgroundColor = new BaseColor(224, 255, 255);
+            table.HorizontalAlignment = Element.ALIGN_LEFT;
             table.TotalWidth = 545f;
             table.LockedWidth = true;
             // The widths are relative and sum to 544, so they are scaled to the 545-point total.
@@ -89,17 +88,17 @@ namespace SYRETIX
             table.SetWidths(widths);
             // The default cell colour applies only to cells added through phrases. P. COMPRA and
             // SUBTOTAL set their own colour because they are added as ready-made cells.
-            table.DefaultCell.BackgroundColor = new BaseColor(0xe0, 0xff, 0xff);
+            table.DefaultCell.BackgroundColor = new BaseColor(224, 255, 255);
             table.DefaultCell.BorderColor = new BaseColor(0, 0, 0);
-            table.AddCell(phrase);
-            table.AddCell(paragraph3);
-            table.AddCell(paragraph4);
-            table.AddCell(paragraph5);
-            table.AddCell(cell);
-            table.AddCell(cell2);
+            table.AddCell(codigo);
+            table.AddCell(stock);
+            table.AddCell(descripcion);
+            table.AddCell(proveedor);
+            table.AddCell(cell_compra);
+            table.AddCell(cell_subtotal);
             // Switched back to white before any data row is added, so only the header row is
             // tinted.
-            table.DefaultCell.BackgroundColor = new BaseColor(0xff, 0xff, 0xff);
+            table.DefaultCell.BackgroundColor = new BaseColor(255, 255, 255);
             SQLiteDataReader reader = null;
             if (Global.secc != "")
             {
@@ -113,46 +112,46 @@ namespace SYRETIX
             }
             else
             {
-                string str3 = "SELECT codigo,stock,descripcion,prov,compra,SUM(compra*stock) monto FROM productos GROUP BY codigo,stock,descripcion,prov,compra;";
-                SQLiteCommand command2 = new SQLiteCommand(str3, Global.conexion);
+                string cmdText2 = "SELECT codigo,stock,descripcion,prov,compra,SUM(compra*stock) monto FROM productos GROUP BY codigo,stock,descripcion,prov,compra;";
+                SQLiteCommand command2 = new SQLiteCommand(cmdText2, Global.conexion);
                 reader = command2.ExecuteReader();
             }
             if (reader.HasRows)
             {
                 while (reader.Read())
                 {
-                    Paragraph paragraph7 = new Paragraph();
-                    paragraph7.Font = FontFactory.GetFont("Times", 9f, BaseColor.BLACK);
-                    paragraph7.Add(reader.GetString(0));
-                    Paragraph paragraph8 = new Paragraph();
-                    paragraph8.Font = FontFactory.GetFont("Times", 9f, BaseColor.BLACK);
-                    paragraph8.Add(reader.GetString(1));
-                    Paragraph paragraph9 = new Paragraph();
-                    paragraph9.Font = FontFactory.GetFont("Times", 9f, BaseColor.BLACK);
-                    paragraph9.Add(reader.GetString(2));
-                    Paragraph paragraph10 = new Paragraph();
-                    paragraph10.Font = FontFactory.GetFont("Times", 9f, BaseColor.BLACK);
-                    paragraph10.Add(reader.GetString(3));
+                    Paragraph f_codigo = new Paragraph();
+                    f_codigo.Font = FontFactory.GetFont("Times", 9f, BaseColor.BLACK);
+                    f_codigo.Add(reader.GetString(0));
+                    Paragraph f_stock = new Paragraph();
+                    f_stock.Font = FontFactory.GetFont("Times", 9f, BaseColor.BLACK);
+                    f_stock.Add(reader.GetString(1));
+                    Paragraph f_descripcion = new Paragraph();
+                    f_descripcion.Font = FontFactory.GetFont("Times", 9f, BaseColor.BLACK);
+                    f_descripcion.Add(reader.GetString(2));
+                    Paragraph f_proveedor = new Paragraph();
+                    f_proveedor.Font = FontFactory.GetFont("Times", 9f, BaseColor.BLACK);
+                    f_proveedor.Add(reader.GetString(3));
                     // Read as a number and formatted with the current culture's separators. For
                     // example, 1234.5 shows as 1,234.5 when the separator is a comma, and ".##"
                     // drops trailing zeros.
-                    Phrase phrase8 = new Phrase(string.Format("{0:#,##0.##}", reader.GetDouble(4)), FontFactory.GetFont("Times", 9f, BaseColor.BLACK));
-                    PdfPCell cell3 = new PdfPCell(phrase8);
-                    cell3.HorizontalAlignment = 2;
-                    cell3.BackgroundColor = new BaseColor(0xff, 0xff, 0xff);
-                    cell3.BorderColor = new BaseColor(0xd3, 0xd3, 0xd3);
-                    Phrase phrase9 = new Phrase(string.Format("{0:#,##0.##}", reader.GetDouble(5)), FontFactory.GetFont("Times", 9f, BaseColor.BLACK));
-                    PdfPCell cell4 = new PdfPCell(phrase9);
-                    cell4.HorizontalAlignment = 2;
-                    cell4.BackgroundColor = new BaseColor(0xff, 0xff, 0xff);
-                    cell4.BorderColor = new BaseColor(0xd3, 0xd3, 0xd3);
-                    table.DefaultCell.BorderColor = new BaseColor(0xd3, 0xd3, 0xd3);
-                    table.AddCell(paragraph7);
-                    table.AddCell(paragraph8);
-                    table.AddCell(paragraph9);
-                    table.AddCell(paragraph10);
-                    table.AddCell(cell3);
-                    table.AddCell(cell4);
+                    Phrase phrase_precio = new Phrase(string.Format("{0:#,##0.##}", reader.GetDouble(4)), FontFactory.GetFont("Times", 9f, BaseColor.BLACK));
+                    PdfPCell cell_precio = new PdfPCell(phrase_precio);
+                    cell_precio.HorizontalAlignment = Element.ALIGN_RIGHT;
+                    cell_precio.BackgroundColor = new BaseColor(255, 255, 255);
+                    cell_precio.BorderColor = new BaseColor(211, 211, 211);
+                    Phrase phrase_monto = new Phrase(string.Format("{0:#,##0.##}", reader.GetDouble(5)), FontFactory.GetFont("Times", 9f, BaseColor.BLACK));
+                    PdfPCell cell_monto = new PdfPCell(phrase_monto);
+                    cell_monto.HorizontalAlignment = Element.ALIGN_RIGHT;
+                    cell_monto.BackgroundColor = new BaseColor(255, 255, 255);
+                    cell_monto.BorderColor = new BaseColor(211, 211, 211);
+                    table.DefaultCell.BorderColor = new BaseColor(211, 211, 211);
+                    table.AddCell(f_codigo);
+                    table.AddCell(f_stock);
+                    table.AddCell(f_descripcion);
+                    table.AddCell(f_proveedor);
+                    table.AddCell(cell_precio);
+                    table.AddCell(cell_monto);
                     // The grand total is kept in shared state, so it is read below and is visible
                     // to other code.
                     Global.Total_Rep_Prod += reader.GetDouble(5);
@@ -160,26 +159,26 @@ namespace SYRETIX
                 reader.Close();
             }
             reader.Close();
-            Paragraph paragraph11 = new Paragraph();
-            paragraph11.Font = FontFactory.GetFont("Courier-Bold", 14f, BaseColor.BLUE);
+            Paragraph total = new Paragraph();
+            total.Font = FontFactory.GetFont("Courier-Bold", 14f, BaseColor.BLUE);
             // This paragraph is added before the table, so the total prints above the product
             // list.
-            paragraph11.Add("Valor Total " + Global.SIMB_ + " " + string.Format("{0:#,##0.##}", Global.Total_Rep_Prod));
-            paragraph11.Alignment = 2;
-            document.Add(paragraph11);
-            Paragraph paragraph12 = new Paragraph();
+            total.Add("Valor Total " + Global.SIMB_ + " " + string.Format("{0:#,##0.##}", Global.Total_Rep_Prod));
+            total.Alignment = Element.ALIGN_RIGHT;
+            document.Add(total);
+            Paragraph espacio = new Paragraph();
             // A 2-point dot works only as a small gap between the total and the table.
-            paragraph12.Font = FontFactory.GetFont("Times", 2f, BaseColor.BLACK);
-            paragraph12.Add(".");
-            paragraph12.Alignment = 0;
-            document.Add(paragraph12);
+            espacio.Font = FontFactory.GetFont("Times", 2f, BaseColor.BLACK);
+            espacio.Add(".");
+            espacio.Alignment = Element.ALIGN_LEFT;
+            document.Add(espacio);
             // The table goes in only after all rows are read, so it flows across pages as a whole.
             document.Add(table);
-            instance.Flush();
+            writer.Flush();
             document.Close();
             // Opens the saved file with whatever program the shell associates with PDF, where there
             // is one.
-            try { Process.Start(str); }
+            try { Process.Start(nombre_reporte); }
             catch (Exception) { }
             return null;
         }

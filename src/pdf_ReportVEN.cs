@@ -28,7 +28,7 @@ namespace SYRETIX
             //Asignamos el documento a un Stream escritor que
             //contendrá el archivo del reporte
             PdfWriter writer = PdfWriter.GetInstance(document, new FileStream((nombre_reporte), FileMode.Create, FileAccess.Write, FileShare.None));
-            writer.CompressionLevel = 9;
+            writer.CompressionLevel = PdfStream.BEST_COMPRESSION;
             writer.SetFullCompression();
 
             //Abrimos el documento
