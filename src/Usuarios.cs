@@ -110,7 +110,7 @@ namespace SYRETIX
 		{
 			this.Width = Label6.Width + Label6.Left + 25;
 		}
-		public void REEMPLZAR()
+		public void REEMPLAZAR()
 		{
 			TextBox1.Text = (TextBox1.Text.ToUpper()).Trim().Replace("'", "´");
 			TextBox2.Text = (TextBox2.Text.ToUpper()).Trim().Replace("'", "´");
@@ -164,7 +164,7 @@ namespace SYRETIX
 				{
 					if (No_Buscar.Checked)
 					{
-						REEMPLZAR();
+						REEMPLAZAR();
 					}
 					SQLiteDataReader valor = null;
 					string consultar = "SELECT ID,NOMBRE,CI FROM USUARIOS WHERE NOMBRE LIKE @nombre OR CI=@ci;";
@@ -248,17 +248,17 @@ namespace SYRETIX
 				}
 				else
 				{
-					int vvv = 0;
+					int vende = 0;
 					if (CheckBox1.Checked)
 					{
-						vvv = 1; //<---- Vende por Precios.
+						vende = 1; //<---- Vende por Precios.
 					}
-					int ppp = 0;
+					int modprec = 0;
 					if (CheckBox2.Checked)
 					{
-						ppp = 1; //<---- Modifica Precios.
+						modprec = 1; //<---- Modifica Precios.
 					}
-					REEMPLZAR();
+					REEMPLAZAR();
 					if (RadioButton1.Checked)
 					{
 						SQLiteDataReader leer = null;
@@ -276,20 +276,20 @@ namespace SYRETIX
 						else
 						{
 							leer.Close();
-							SQLiteDataReader leeer = null;
-							string consultaaa = "SELECT NOMBRE FROM USUARIOS WHERE NOMBRE=@nombre;";
-							SQLiteCommand comannd = new SQLiteCommand(consultaaa, Global.conexion);
-							comannd.Parameters.AddWithValue("@nombre", TextBox1.Text.Trim());
-							leeer = comannd.ExecuteReader();
-							if (leeer.HasRows)
+							SQLiteDataReader leerNombre = null;
+							string consultaNombre = "SELECT NOMBRE FROM USUARIOS WHERE NOMBRE=@nombre;";
+							SQLiteCommand cmdNombre = new SQLiteCommand(consultaNombre, Global.conexion);
+							cmdNombre.Parameters.AddWithValue("@nombre", TextBox1.Text.Trim());
+							leerNombre = cmdNombre.ExecuteReader();
+							if (leerNombre.HasRows)
 							{
-								while (leeer.Read()) MessageBox.Show("Esta nombre de Usuario ya está en uso. Escriba algunas letras que haga la diferencia con " + leeer.GetString(0));
+								while (leerNombre.Read()) MessageBox.Show("Esta nombre de Usuario ya está en uso. Escriba algunas letras que haga la diferencia con " + leerNombre.GetString(0));
 								TextBox1.Select();
-								leeer.Close();
+								leerNombre.Close();
 							}
 							else
 							{
-								leeer.Close();
+								leerNombre.Close();
 								String insertar = "INSERT INTO USUARIOS (NOMBRE,RANGO,CLAVE,CI,TEL,DIR,MOD_PREC,VENDE_X_PRECIO) VALUES(@nombre,@rango,@clave,@ci,@tel,@dir,@modprec,@vende);";
 								SQLiteCommand cmdd = new SQLiteCommand(insertar, Global.conexion);
 								cmdd.Parameters.AddWithValue("@nombre", TextBox1.Text);
@@ -298,8 +298,8 @@ namespace SYRETIX
 								cmdd.Parameters.AddWithValue("@ci", TextBox2.Text);
 								cmdd.Parameters.AddWithValue("@tel", TextBox3.Text);
 								cmdd.Parameters.AddWithValue("@dir", TextBox4.Text);
-								cmdd.Parameters.AddWithValue("@modprec", ppp);
-								cmdd.Parameters.AddWithValue("@vende", vvv);
+								cmdd.Parameters.AddWithValue("@modprec", modprec);
+								cmdd.Parameters.AddWithValue("@vende", vende);
 								cmdd.ExecuteNonQuery();
 								MessageBox.Show(TextBox1.Text + " se registró con éxito.", "¡Muy bien!", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
 								LIMPIAR();
@@ -333,13 +333,13 @@ namespace SYRETIX
 					TextBox4.Text = (string)valor["DIR"];
 					TextBox5.Text = (string)valor["CLAVE"];
 					ComboBox1.Text = (string)valor["RANGO"];
-					int vvv = valor.GetInt32(7);
-					int ppp = valor.GetInt32(8);
-					if (vvv == 1)
+					int vende = valor.GetInt32(7);
+					int modprec = valor.GetInt32(8);
+					if (vende == 1)
 					{
 						CheckBox1.Checked = true;
 					}
-					if (ppp == 1)
+					if (modprec == 1)
 					{
 						CheckBox2.Checked = true;
 					}
