@@ -29,7 +29,7 @@ namespace SYRETIX
             if (Global.num_esta == null) {
                 Global.num_esta = "0";
             }
-            Int32 idfactura = Int32.Parse(Global.num_esta);
+            Int32 establecimiento = Int32.Parse(Global.num_esta);
             SQLiteDataReader dr = null;
             string consulta;
             consulta = "SELECT NUM_FACT FROM CONFIG" + Global.NUM_caja + ";";
@@ -40,7 +40,7 @@ namespace SYRETIX
                 Int32 NUM_FACTlocal = dr.GetInt32(0);
                 // For example, num_esta 1 and NUM_FACT 45 give "001-<caja>-0000045". Wider values
                 // are not truncated, only padded.
-                Global.NUM_FACT = String.Format("{0:000}", idfactura) + "-" + Global.NUM_caja + "-" + String.Format("{0:0000000}", NUM_FACTlocal);
+                Global.NUM_FACT = String.Format("{0:000}", establecimiento) + "-" + Global.NUM_caja + "-" + String.Format("{0:0000000}", NUM_FACTlocal);
             }
             dr.Close();
 
@@ -161,8 +161,7 @@ namespace SYRETIX
                 //LPT
                 if (Global.no_imp_ticket == 0) {
                     try {
-                        Byte[] bytesTicket = new Byte[templinea.Length];
-                        bytesTicket = System.Text.Encoding.ASCII.GetBytes(templinea);
+                        Byte[] bytesTicket = System.Text.Encoding.ASCII.GetBytes(templinea);
                         // Global.Puerto_Ticket plus ":" opens the device by name, for example
                         // "LPT1:". Share mode 0 asks for exclusive access while writing.
                         SafeFileHandle PrintFile = CreateFile(Global.Puerto_Ticket + ":", FileAccess.Write, 0, System.IntPtr.Zero, FileMode.OpenOrCreate, 0, System.IntPtr.Zero);
@@ -183,13 +182,12 @@ namespace SYRETIX
                         // to tear off the first copy.
                         MessageBox.Show("Preparado para imprimir la segunda copia.");
                         try {
-                            Byte[] command2 = new Byte[templinea.Length];
-                            command2 = System.Text.Encoding.ASCII.GetBytes(templinea);
+                            Byte[] bytesTicket2 = System.Text.Encoding.ASCII.GetBytes(templinea);
                             SafeFileHandle PrintFile = CreateFile(Global.Puerto_Ticket + ":", FileAccess.Write, 0, System.IntPtr.Zero, FileMode.OpenOrCreate, 0, System.IntPtr.Zero);
                             if (!PrintFile.IsInvalid) {
                                 imp = true;
                                 using (FileStream fs = new FileStream(PrintFile, FileAccess.ReadWrite))
-                                    fs.Write(command2, 0, command2.Length);
+                                    fs.Write(bytesTicket2, 0, bytesTicket2.Length);
                             }
                         } catch (Exception ex2) {
                             string error2;
